@@ -234,6 +234,12 @@ namespace BeldaNo
         {
             try
             {
+                writeLog("Adding " + domain + " to compatibility view: ", true);
+                using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(CLEARABLE_LIST_DATA))
+                {
+                    regKey.SetValue(USERFILTER, GetAddedValue(domain, GetFilter() ?? new byte[0]), RegistryValueKind.Binary);
+                }
+                writeLog("Success", false);
             }
             catch (Exception ex)
             {
@@ -286,7 +292,7 @@ namespace BeldaNo
 
         private byte[] GetAddedValue(string domain, byte[] filter)
         {
-            byte[] header = { 0x41, 0x1f, 0x00, 0x00, 0x53, 0x08, 0xad, 0xba };
+            byte[] header = { 0x41, 0x1f, 0x00, 0x00, 0x53, 0x08, 0xad, 0xba, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             byte[] endBytes = new byte[] {0x0c,0x00,0x00,0x00 },lengthBytes=new byte[] { 0x01, 0x00, 0x00, 0x00 }, headerbytes = new byte[] {0,0,0,0,0,0,0,1 };
             List<byte> newRecord = new List<byte>();
             byte[] domainByte = Encoding.Unicode.GetBytes(domain);
