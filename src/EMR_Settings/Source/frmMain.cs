@@ -39,47 +39,47 @@ namespace BeldaNo
 
                 /* Apply IE Internet options for internet zone and trusted sites*/
 
-                setRegistry("Access data sources across domains(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1406", "0", RegistryValueKind.DWord);
-                setRegistry("Access data sources across domains(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1406", "0", RegistryValueKind.DWord);
+                setRegistry("Access data sources across domains(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1406", "0", RegistryValueKind.DWord);
+                setRegistry("Access data sources across domains(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1406", "0", RegistryValueKind.DWord);
 
-                setRegistry("DisplayMixedContent(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1609", "0", RegistryValueKind.DWord);
-                setRegistry("DisplayMixedContent(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1609", "0", RegistryValueKind.DWord);
+                setRegistry("DisplayMixedContent(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1609", "0", RegistryValueKind.DWord);
+                setRegistry("DisplayMixedContent(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1609", "0", RegistryValueKind.DWord);
 
-                setRegistry("Use pop up blocker(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1809", "3", RegistryValueKind.DWord);
-                setRegistry("Use pop up blocker(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1809", "3", RegistryValueKind.DWord);
+                setRegistry("Use pop up blocker(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1809", "3", RegistryValueKind.DWord);
+                setRegistry("Use pop up blocker(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1809", "3", RegistryValueKind.DWord);
 
-                setRegistry("Allow ActiveX filtering(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "2702", "3", RegistryValueKind.DWord);
-                setRegistry("Allow ActiveX filtering(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "2702", "3", RegistryValueKind.DWord);
+                setRegistry("Allow ActiveX filtering(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "2702", "3", RegistryValueKind.DWord);
+                setRegistry("Allow ActiveX filtering(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "2702", "3", RegistryValueKind.DWord);
 
-                setRegistry("Allow previously unused ActiveX controls to run without prompt(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1208", "0", RegistryValueKind.DWord);
-                setRegistry("Allow previously unused ActiveX controls to run without prompt(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1208", "0", RegistryValueKind.DWord);
+                setRegistry("Allow previously unused ActiveX controls to run without prompt(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1208", "0", RegistryValueKind.DWord);
+                setRegistry("Allow previously unused ActiveX controls to run without prompt(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1208", "0", RegistryValueKind.DWord);
 
-                setRegistry("Allow Scriptlets(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1209", "0", RegistryValueKind.DWord);
-                setRegistry("Allow Scriptlets(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1209", "0", RegistryValueKind.DWord);
+                setRegistry("Allow Scriptlets(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1209", "0", RegistryValueKind.DWord);
+                setRegistry("Allow Scriptlets(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1209", "0", RegistryValueKind.DWord);
 
-                setRegistry("Automatic prompting for ActiveX controls(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "2201", "3", RegistryValueKind.DWord);
-                setRegistry("Automatic prompting for ActiveX controls(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "2201", "3", RegistryValueKind.DWord);
+                setRegistry("Automatic prompting for ActiveX controls(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "2201", "3", RegistryValueKind.DWord);
+                setRegistry("Automatic prompting for ActiveX controls(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "2201", "3", RegistryValueKind.DWord);
 
-                setRegistry("Binary and script behaviors(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "2000", "0", RegistryValueKind.DWord);
-                setRegistry("Binary and script behaviors(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "2000", "0", RegistryValueKind.DWord);
+                setRegistry("Binary and script behaviors(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "2000", "0", RegistryValueKind.DWord);
+                setRegistry("Binary and script behaviors(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "2000", "0", RegistryValueKind.DWord);
 
-                setRegistry("Download signed ActiveX controls(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1001", "0", RegistryValueKind.DWord);
+                setRegistry("Download signed ActiveX controls(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1001", "0", RegistryValueKind.DWord);
 
-                setRegistry("Download unsigned ActiveX controls(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1004", "0", RegistryValueKind.DWord);
+                setRegistry("Download unsigned ActiveX controls(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1004", "0", RegistryValueKind.DWord);
 
-                setRegistry("Initialize and script ActiveX controls not marked as safe for scripting(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1201", "0", RegistryValueKind.DWord);
+                setRegistry("Initialize and script ActiveX controls not marked as safe for scripting(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1201", "0", RegistryValueKind.DWord);
 
-                setRegistry("Binary and script behaviors(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "2000", "0", RegistryValueKind.DWord);
-                setRegistry("Binary and script behaviors(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "2000", "0", RegistryValueKind.DWord);
+                setRegistry("Binary and script behaviors(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "2000", "0", RegistryValueKind.DWord);
+                setRegistry("Binary and script behaviors(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "2000", "0", RegistryValueKind.DWord);
 
-                setRegistry("Run ActiveX controls and plug-ins(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1200", "0", RegistryValueKind.DWord);
-                setRegistry("Run ActiveX controls and plug-ins(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1200", "0", RegistryValueKind.DWord);
+                setRegistry("Run ActiveX controls and plug-ins(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1200", "0", RegistryValueKind.DWord);
+                setRegistry("Run ActiveX controls and plug-ins(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1200", "0", RegistryValueKind.DWord);
 
-                setRegistry("Run Antimalware software on ActiveX controls(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "270C", "0", RegistryValueKind.DWord);
-                setRegistry("Run Antimalware software on ActiveX controls(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "270C", "0", RegistryValueKind.DWord);
+                setRegistry("Run Antimalware software on ActiveX controls(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "270C", "0", RegistryValueKind.DWord);
+                setRegistry("Run Antimalware software on ActiveX controls(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "270C", "0", RegistryValueKind.DWord);
 
-                setRegistry("Script ActiveX controls marked as safe for scripting(Internet Zone)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3", "1405", "0", RegistryValueKind.DWord);
-                setRegistry("Script ActiveX controls marked as safe for scripting(Trusted Sites)", @"Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2", "1405", "0", RegistryValueKind.DWord);
+                setRegistry("Script ActiveX controls marked as safe for scripting(Internet Zone)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\3", "1405", "0", RegistryValueKind.DWord);
+                setRegistry("Script ActiveX controls marked as safe for scripting(Trusted Sites)", @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\Zones\2", "1405", "0", RegistryValueKind.DWord);
 
                 //Delete IE Temporary files
                 writeLog("Deleting temparory Internet files: ", true); 
