@@ -145,8 +145,7 @@ namespace BeldaNo
             {
                 writeLog("Adding " + domain + "to trusted sites: ", true);
                 string key = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Domains\" + domain;
-                RegistryKey regKey = Registry.CurrentUser.CreateSubKey(key);
-                using (RegistryKey reg = regKey)
+                using (RegistryKey regKey = Registry.CurrentUser.CreateSubKey(key))
                 {
                     if (subdomain == string.Empty)
                     {
@@ -154,8 +153,7 @@ namespace BeldaNo
                     }
                     else
                     {
-                        RegistryKey regsubkey = regKey.CreateSubKey(subdomain);
-                        using (RegistryKey reg1 = regsubkey)
+                        using (RegistryKey regsubkey = regKey.CreateSubKey(subdomain))
                         {
                             regsubkey.SetValue(protocol, sec_level);
                         }
@@ -219,7 +217,7 @@ namespace BeldaNo
         private RegistryKey GetOrCreateSubKey(RegistryKey registryKey, string parentString, string subString)
         {
             RegistryKey subKey =
-                registryKey.OpenSubKey(Convert.ToString(parentString + Convert.ToString(@"\")) + subString, true);
+                registryKey.OpenSubKey(parentString + @"\" + subString, true);
 
             if (subKey == null) // if no child, create it
             {
