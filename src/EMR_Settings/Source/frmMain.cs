@@ -120,21 +120,21 @@ namespace BeldaNo
             }
         }
 
-        void setRegistry(string DisplayName, string Key, string SubKey, string Value, RegistryValueKind registryValueKind)
+        void setRegistry(string DisplayName, string Key, string ValueName, string Value, RegistryValueKind registryValueKind)
         {
              try
              {
                  writeLog(DisplayName + ": ", true);
                  RegistryKey regSetting = Registry.CurrentUser.OpenSubKey(Key, true);
 
-                 regSetting.SetValue(SubKey, Value, registryValueKind);
+                 regSetting.SetValue(ValueName, Value, registryValueKind);
                  regSetting.Close();
 
                  writeLog("Success", false);
             }
             catch (Exception ex)
             {
-                writeLog("Fail- Error: " + Key + "::" + SubKey+"-"+ex.Message, false);
+                writeLog("Fail- Error: " + Key + "::" + ValueName+"-"+ex.Message, false);
             }
         }
 
@@ -174,10 +174,10 @@ namespace BeldaNo
             writeLog("Adding " + domain + " to trusted sites: " + domain, true);
             int zone = 2;
             const string RANGE_ADDRESS = ":Range";
-           const string TRUED_SUB = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Ranges";
+           const string RANGES_KEY = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Ranges";
             try
             {
-                RegistryKey serverKey = GetRangeKey(domain, TRUED_SUB, RANGE_ADDRESS);
+                RegistryKey serverKey = GetRangeKey(domain, RANGES_KEY, RANGE_ADDRESS);
                 serverKey.SetValue(protocol, zone, RegistryValueKind.DWord);
                 serverKey.SetValue(RANGE_ADDRESS, domain, RegistryValueKind.String);
                 writeLog("Success", false);
@@ -444,7 +444,7 @@ namespace BeldaNo
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }
